@@ -1503,7 +1503,8 @@ namespace DALLEMEX
             this.ComPort.BaudRate = 19200;
             this.ComPort.DtrEnable = true;
             this.ComPort.Parity = System.IO.Ports.Parity.Even;
-            this.ComPort.ReceivedBytesThreshold = 128;
+            if (Type.GetType("Mono.Runtime") == null) // Mono's SerialPort cannot set a threshold
+                this.ComPort.ReceivedBytesThreshold = 128;
             this.ComPort.RtsEnable = true;
             this.ComPort.WriteBufferSize = 4096;
             this.ComPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(this.ComPort_DataReceived);
