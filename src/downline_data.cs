@@ -221,7 +221,7 @@ public class dri_wf_req
         for (int i = 0; i < 8; i++)
             type07[i] = (byte)dataArray[offset + i + 4];
         for (int i = 0; i < 8; i++)
-            reserved[i] = BitConverter.ToInt16(dataArray, offset + i + 12);
+            reserved[i] = BitConverter.ToInt16(dataArray, offset + 12 + i * 2);
     }
     /// <summary>
     /// The byte positions here define the wire layout. They run 0, 2, 4..11 and 12..31 without
@@ -734,7 +734,7 @@ public class eeg_group : group_class
         femg = BitConverter.ToInt16(dataArray, group_hdr.size);
         // The channels are parsed by shifting bytes toward the front of the caller's array, so the
         // passed array is overwritten. Each channel reads from offset 0 after its shift.
-        Array.Copy(dataArray, 2, dataArray, 0, eeg_channel.size * 4);
+        Array.Copy(dataArray, group_hdr.size + 2, dataArray, 0, eeg_channel.size * 4);
         eeg1.GetDataFromByteArray(dataArray);
         Array.Copy(dataArray, eeg_channel.size, dataArray, 0, eeg_channel.size * 3);
         eeg2.GetDataFromByteArray(dataArray);
