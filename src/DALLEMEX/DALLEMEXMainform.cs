@@ -882,7 +882,7 @@ namespace DALLEMEX
                             DataArray[j++] = 126;
                             i++;
                         }
-                        if (j < DataArray.Length && RawBuffer[i + 1] == 93)
+                        else if (j < DataArray.Length && RawBuffer[i + 1] == 93)
                         {
                             DataArray[j++] = 125;
                             i++;
