@@ -70,9 +70,8 @@ namespace DALLEMEX
             this.RecordLabel.TabIndex = 1;
             this.RecordLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // OkButton
+            this.OkButton.BackColor = System.Drawing.SystemColors.Control;
             this.OkButton.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.OkButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.OkButton.ForeColor = System.Drawing.Color.White;
             this.OkButton.Location = new System.Drawing.Point(180, 125);
             this.OkButton.Name = "OkButton";
             this.OkButton.Size = new System.Drawing.Size(100, 40);
@@ -80,9 +79,8 @@ namespace DALLEMEX
             this.OkButton.Text = "OK";
             this.OkButton.Click += new System.EventHandler(this.OkButton_Click);
             // CancelNavigationButton
+            this.CancelNavigationButton.BackColor = System.Drawing.SystemColors.Control;
             this.CancelNavigationButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.CancelNavigationButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.CancelNavigationButton.ForeColor = System.Drawing.Color.White;
             this.CancelNavigationButton.Location = new System.Drawing.Point(320, 125);
             this.CancelNavigationButton.Name = "CancelNavigationButton";
             this.CancelNavigationButton.Size = new System.Drawing.Size(100, 40);

@@ -54,7 +54,7 @@ namespace DALLEMEX
             this.HelpTextBox.ReadOnly = true;
             this.HelpTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.HelpTextBox.Size = new System.Drawing.Size(760, 480);
-            this.HelpTextBox.TabIndex = 0;
+            this.HelpTextBox.TabStop = false;
             // CloseButton
             this.CloseButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.CloseButton.DialogResult = System.Windows.Forms.DialogResult.OK;

@@ -61,18 +61,16 @@ namespace DALLEMEX
             this.EventTextBox.Size = new System.Drawing.Size(460, 30);
             this.EventTextBox.TabIndex = 1;
             // OkButton
+            this.OkButton.BackColor = System.Drawing.SystemColors.Control;
             this.OkButton.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.OkButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.OkButton.ForeColor = System.Drawing.Color.White;
             this.OkButton.Location = new System.Drawing.Point(140, 120);
             this.OkButton.Name = "OkButton";
             this.OkButton.Size = new System.Drawing.Size(100, 40);
             this.OkButton.TabIndex = 2;
             this.OkButton.Text = "OK";
             // CancelEntryButton
+            this.CancelEntryButton.BackColor = System.Drawing.SystemColors.Control;
             this.CancelEntryButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.CancelEntryButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.CancelEntryButton.ForeColor = System.Drawing.Color.White;
             this.CancelEntryButton.Location = new System.Drawing.Point(260, 120);
             this.CancelEntryButton.Name = "CancelEntryButton";
             this.CancelEntryButton.Size = new System.Drawing.Size(100, 40);

@@ -61,18 +61,16 @@ namespace DALLEMEX
             this.OptionPanel.Size = new System.Drawing.Size(360, 330);
             this.OptionPanel.TabIndex = 0;
             // OkButton
+            this.OkButton.BackColor = System.Drawing.SystemColors.Control;
             this.OkButton.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.OkButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.OkButton.ForeColor = System.Drawing.Color.White;
             this.OkButton.Location = new System.Drawing.Point(80, 370);
             this.OkButton.Name = "OkButton";
             this.OkButton.Size = new System.Drawing.Size(100, 40);
             this.OkButton.TabIndex = 1;
             this.OkButton.Text = "OK";
             // CancelSelectButton
+            this.CancelSelectButton.BackColor = System.Drawing.SystemColors.Control;
             this.CancelSelectButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.CancelSelectButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.CancelSelectButton.ForeColor = System.Drawing.Color.White;
             this.CancelSelectButton.Location = new System.Drawing.Point(220, 370);
             this.CancelSelectButton.Name = "CancelSelectButton";
             this.CancelSelectButton.Size = new System.Drawing.Size(100, 40);

@@ -41,9 +41,8 @@ namespace DALLEMEX.Forms
             this.AboutLabel.Size = new System.Drawing.Size(460, 260);
             this.AboutLabel.TabIndex = 0;
             // OkButton
+            this.OkButton.BackColor = System.Drawing.SystemColors.Control;
             this.OkButton.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.OkButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.OkButton.ForeColor = System.Drawing.Color.White;
             this.OkButton.Location = new System.Drawing.Point(200, 300);
             this.OkButton.Name = "OkButton";
             this.OkButton.Size = new System.Drawing.Size(100, 40);
