@@ -60,10 +60,6 @@ namespace Multimedia
 
         private void Elapsed(object state)
         {
-            if (Mode == TimerMode.OneShot)
-            {
-                running = false;
-            }
             if (SynchronizingObject == null)
             {
                 RaiseTick();
@@ -85,10 +81,15 @@ namespace Multimedia
         private void RaiseTick()
         {
             pending = 0;
-            if (running || Mode == TimerMode.OneShot)
+            if (!running)
             {
-                Tick?.Invoke(this, EventArgs.Empty);
+                return;
             }
+            if (Mode == TimerMode.OneShot)
+            {
+                Stop();
+            }
+            Tick?.Invoke(this, EventArgs.Empty);
         }
 
         protected override void Dispose(bool disposing)
