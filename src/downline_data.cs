@@ -217,10 +217,10 @@ public class dri_wf_req
     public void GetDataFromByteArray(byte[] dataArray, int offset)
     {
         req_type = BitConverter.ToInt16(dataArray, offset);
-        res = (short)(dataArray[offset + 2]);
+        res = BitConverter.ToInt16(dataArray, offset + 2);
         for (int i = 0; i < 8; i++)
             type07[i] = (byte)dataArray[offset + i + 4];
-        for (int i = 0; i < 8; i++)
+        for (int i = 0; i < 10; i++)
             reserved[i] = BitConverter.ToInt16(dataArray, offset + 12 + i * 2);
     }
     /// <summary>
@@ -651,29 +651,29 @@ public class ext1_phdb
     #region 接收数据结构体解析相关的方法
     public void GetDataFromByteArray(byte[] dataArray)
     {
-        // Working buffer of 290 bytes that receives the bytes after the first group. The copy
-        // lengths depend on dataArray.Length, so the input length must fit this buffer.
+        // Working buffer of 290 bytes that receives the bytes after the first group. The first copy's
+        // length depends on dataArray.Length, so the input less the first group must fit this buffer.
         byte[] array = new byte[290];
         ecg.GetDataFromByteArray(dataArray);
         Array.Copy(dataArray, arrh_ecg_group.size, array, 0, dataArray.Length - arrh_ecg_group.size);
         ecg12.GetDataFromByteArray(array);
-        Array.Copy(array, ecg_12_group.size, array, 0, dataArray.Length - ecg_12_group.size);
+        Array.Copy(array, ecg_12_group.size, array, 0, array.Length - ecg_12_group.size);
         for (int i = 0; i < 2;i++ )
         {
             // Reordering these calls would misassign every following group, because each one
             // consumes the front of the buffer.
             p78[i].GetDataFromByteArray(array);
-            Array.Copy(array, p_group.size, array, 0, dataArray.Length - p_group.size);
+            Array.Copy(array, p_group.size, array, 0, array.Length - p_group.size);
         }
         SpO2_ch2.GetDataFromByteArray(array);
-        Array.Copy(array, SpO2_p1_group.size, array, 0, dataArray.Length - SpO2_p1_group.size);
+        Array.Copy(array, SpO2_p1_group.size, array, 0, array.Length - SpO2_p1_group.size);
         for (int i = 0; i < 2; i++) 
         {
             t56[i].GetDataFromByteArray(array);
-            Array.Copy(array, t_group.size, array, 0, dataArray.Length - t_group.size);
+            Array.Copy(array, t_group.size, array, 0, array.Length - t_group.size);
         }
         // The reserved bytes are taken from just after the last temperature group.
-        Array.Copy(array, t_group.size, reserved, 0, 192);
+        Array.Copy(array, 0, reserved, 0, 192);
     }
     #endregion
 }

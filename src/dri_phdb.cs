@@ -2,8 +2,8 @@ using System;
 
 
 /// <summary>
-/// One timestamped subrecord: a 4-byte time, then the data. basic, ext2 and ext3 are each handed
-/// the same buffer, so each one parses from offset 0.
+/// One timestamped subrecord: a 4-byte time, then the data. basic, ext1, ext2 and ext3 are each
+/// handed the same buffer, so each one parses from offset 0.
 /// </summary>
 internal class dri_phdb
 {
@@ -23,6 +23,7 @@ internal class dri_phdb
         // Strips the 4-byte time so that the offsets below are relative to the data start.
         Array.Copy((Array) dataArray, 4, (Array) sourceArray, 0, dataArray.Length - 4);
         this.basic.GetDataFromByteArray(sourceArray);
+        this.ext1.GetDataFromByteArray(sourceArray);
         this.ext2.GetDataFromByteArray(sourceArray);
         this.ext3.GetDataFromByteArray(sourceArray);
         // Fixed positions 270 to 273 in the buffer that starts after the time, which is 274 to 277

@@ -26,7 +26,7 @@ namespace DALLEMEX.Tests
             Assert.Equal(written.sr_desc, read.sr_desc);
         }
 
-        static int Ext2Start(int subrecord)
+        static int DataStart(int subrecord)
         {
             return 40 + subrecord * K.S5INTDATASIZE + 4;
         }
@@ -35,7 +35,7 @@ namespace DALLEMEX.Tests
         public void NumericRecordReadsTheBasicExt2AndExt3Groups()
         {
             var bytes = DatFile.NumericRecord(DatFile.StartTime, 15, 4500);
-            int ext2 = Ext2Start(1);
+            int ext2 = DataStart(1);
             int bis = ext2 + nmt2_group.size + eeg_group.size + group_hdr.size;
             int spi = ext2 + nmt2_group.size + eeg_group.size + eeg_bis_group.size + 2 * entropy_group.size + eeg2_group.size + group_hdr.size;
             DatFile.Put(bytes, bis, 55);
@@ -52,10 +52,32 @@ namespace DALLEMEX.Tests
         }
 
         [Fact]
+        public void Ext1ReadsItsGroupsFromASubrecordAndFromAWholeExt1Record()
+        {
+            var bytes = new byte[K.S5RECORDSIZE];
+            int ext1 = DataStart(1);
+            int p8 = ext1 + arrh_ecg_group.size + ecg_12_group.size + p_group.size;
+            int t6 = p8 + p_group.size + SpO2_p1_group.size + t_group.size;
+            DatFile.Put(bytes, p8 + group_hdr.size, 123);
+            DatFile.Put(bytes, t6 + group_hdr.size, 3700);
+            var record = new DatexNumericRecord();
+            record.GetDataFromByteArray(bytes);
+            var whole = new byte[t6 + t_group.size - ext1 + 192];
+            Array.Copy(bytes, ext1, whole, 0, whole.Length);
+            var parsed = new ext1_phdb();
+            parsed.GetDataFromByteArray(whole);
+            foreach (var read in new[] { record.PHDBArray[1].ext1, parsed })
+            {
+                Assert.Equal(123, Ui.Get<p_group[]>(read, "p78")[1].sys);
+                Assert.Equal(3700, Ui.Get<t_group[]>(read, "t56")[1].temp);
+            }
+        }
+
+        [Fact]
         public void Ext2ReadsEachEegChannelIntoItsOwnChannel()
         {
             var bytes = new byte[K.S5RECORDSIZE];
-            int channels = Ext2Start(0) + nmt2_group.size + group_hdr.size + 2;
+            int channels = DataStart(0) + nmt2_group.size + group_hdr.size + 2;
             for (int channel = 0; channel < 4; channel++)
                 for (int field = 0; field < 8; field++)
                     DatFile.Put(bytes, channels + channel * eeg_channel.size + 2 * field, (short)(100 * (channel + 1) + field));
