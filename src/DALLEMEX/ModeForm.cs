@@ -60,6 +60,8 @@ namespace DALLEMEX
             PacButton.Checked = !ArtButton.Checked;
             EndVtButton.Checked = DALLEMEXMainform.SampleVtType == 1;
             AvVtButton.Checked = !EndVtButton.Checked;
+            LiveButton.Checked = DALLEMEXMainform.Mode == OpMode.Live;
+            SetControlState(LiveButton.Checked);
         }
 
 

@@ -53,6 +53,11 @@ namespace DALLEMEX.Tests
                 click("LiveButton");
                 Assert.Equal(OpMode.Live, DALLEMEXMainform.Mode);
                 Assert.True(Ui.Get<Control>(dialog, "PortUpButton").Visible);
+                var reopened = new ModeForm();
+                reopened.Show();
+                Assert.True(Ui.Get<RadioButton>(reopened, "LiveButton").Checked);
+                Assert.True(Ui.Get<Control>(reopened, "PortUpButton").Visible);
+                Assert.False(Ui.Get<Control>(reopened, "FileSelectButton").Visible);
                 click("ReplayButton");
                 Assert.Equal(OpMode.File, DALLEMEXMainform.Mode);
                 click("PacButton");
