@@ -218,6 +218,8 @@ namespace DALLEMEX
                 FFTFrequencyBin[i] = i / (float)(FFT_SAMPLE_SIZE * VARIABLESCALEFACTOR);
             }
             FFTWindowFunction = MakeFilterWindow((FftFilter)FFTMode);
+            FFT_HIGHPASSFILTER = (int)(FFT_SAMPLE_SIZE * 0.001) + 1;
+            FFTRangeWidth = (int)(FFT_SAMPLE_SIZE * 0.001);
             PressureGraph.Axes.Bottom.Maximum = FFT_SAMPLE_SIZE;
         }
 
@@ -603,7 +605,7 @@ namespace DALLEMEX
                 case 1:
                     SetLabelText(TimeLabel, string.Format("{0:hh:mm:ss}", AS3TimeToDateTime(DTXHeader.r_time)));
                     int BaseOffset = 40 + DTXHeader.sr_desc[DisplayedWaveForm].sr_offset + 6;  
-                    int CountOffset = 40 + DTXHeader.sr_desc[1].sr_offset;
+                    int CountOffset = 40 + DTXHeader.sr_desc[DisplayedWaveForm].sr_offset;
                     if (BaseOffset < 0 || CountOffset < 0 || CountOffset > DataArray.Length - 2)
                     {
                         break;
@@ -1144,7 +1146,7 @@ namespace DALLEMEX
             }
             else
             {
-                FftFileName = (Mode == OpMode.Live) ? "FFT_" + string.Format("{0:yyMMdd_hhmm}_", DateTime.Now) + (FFT_SAMPLE_SIZE.ToString() + ".fft") : Path.GetFileNameWithoutExtension(DataFileName) + "_" + FFT_SAMPLE_SIZE.ToString() + ".fft";
+                FftFileName = (Mode == OpMode.Live) ? "FFT_" + string.Format("{0:yyMMdd_HHmm}_", DateTime.Now) + (FFT_SAMPLE_SIZE.ToString() + ".fft") : Path.GetFileNameWithoutExtension(DataFileName) + "_" + FFT_SAMPLE_SIZE.ToString() + ".fft";
                 FftFileName = DataFolder + "\\" + FftFileName;
                 RecordFftButton.Image = Properties.Resources.fftpause_button64;
                 IsFftRecording = true;
@@ -1173,7 +1175,7 @@ namespace DALLEMEX
             }
             else
             {
-                DataFileName = string.Format(DataFolder + "\\FFT_{0}_{1:yyMMdd_hhmm}.dat", BodyWeight.ToString(), AS3TimeToDateTime(DTXHeader.r_time));
+                DataFileName = string.Format(DataFolder + "\\FFT_{0}_{1:yyMMdd_HHmm}.dat", BodyWeight.ToString(), AS3TimeToDateTime(DTXHeader.r_time));
                 DataFileStream = new FileStream(DataFileName, FileMode.Create);
                 DataFileWriter = new BinaryWriter(DataFileStream);
             }
@@ -1290,7 +1292,7 @@ namespace DALLEMEX
         {
             if (G3Points.XValues.Count > 0)
             {
-                using (var writer = new StreamWriter(string.Format(DataFolder + "\\G3_{0}_{1:yyMMdd_hhmm}_{2}.csv", BodyWeight.ToString(), DateTime.Now, FFT_SAMPLE_SIZE.ToString())))
+                using (var writer = new StreamWriter(string.Format(DataFolder + "\\G3_{0}_{1:yyMMdd_HHmm}_{2}.csv", BodyWeight.ToString(), DateTime.Now, FFT_SAMPLE_SIZE.ToString())))
                 {
                     string AbscissaAxisTitle = G3Options[G3PlotMode].ToString().Split(' ').First();
                     string OrdinateAxisTitle = G3Options[G3PlotMode].ToString().Split(' ').Last();
@@ -1310,7 +1312,7 @@ namespace DALLEMEX
         {
             if (TransformedPressure.XValues.Count > 0)
             {
-                using (var writer = new StreamWriter(string.Format("G2_{0}_{1:yyMMdd_hhmm}_{2}.csv", BodyWeight.ToString(), DateTime.Now, FFT_SAMPLE_SIZE.ToString())))
+                using (var writer = new StreamWriter(string.Format(DataFolder + "\\G2_{0}_{1:yyMMdd_HHmm}_{2}.csv", BodyWeight.ToString(), DateTime.Now, FFT_SAMPLE_SIZE.ToString())))
                 {
                     for (int i = 0; i < FFT_SAMPLE_SIZE * 0.05; i++)
                     {
@@ -1350,6 +1352,7 @@ namespace DALLEMEX
             if (SelectFormView.ShowDialog(this) == DialogResult.OK)
             {
                 FFTMode = SelectFormView.SelectedOption;
+                FFTWindowFunction = MakeFilterWindow((FftFilter)FFTMode);
             }
             SelectFormView.Dispose();
         }

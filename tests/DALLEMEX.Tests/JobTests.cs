@@ -95,6 +95,23 @@ namespace DALLEMEX.Tests
             }
         }
 
+        [Fact]
+        public void ReplayOfThePacWaveTakesItsOwnSampleCount()
+        {
+            Ui.Run(() =>
+            {
+                var main = new MainWindow();
+                DALLEMEXMainform.DisplayedWaveForm = 0;
+                var record = DatFile.WaveRecord(DatFile.StartTime, Enumerable.Repeat((short)222, 100).ToArray());
+                DatFile.Put(record, 40, 50);
+                for (int i = 0; i < 50; i++)
+                    DatFile.Put(record, 46 + 2 * i, 111);
+                Ui.Set(main.Form, "DataArray", record);
+                Ui.Call(main.Form, "ProcessDataArray");
+                Assert.Equal(Enumerable.Repeat((short)111, 50), Ui.Get<System.Collections.Concurrent.ConcurrentQueue<short>>(typeof(DALLEMEXMainform), "Pressure_Data"));
+            });
+        }
+
         static byte[] Frame(byte[] data)
         {
             var frame = new System.Collections.Generic.List<byte> { 126 };
@@ -163,6 +180,13 @@ namespace DALLEMEX.Tests
                 Assert.InRange(recorded.Length / K.S5RECORDSIZE, 18, 22);
                 int first = 2 * (BitConverter.ToInt32(recorded, 6) - DatFile.StartTime) + recorded[14];
                 Assert.Equal(source.Skip(first * K.S5RECORDSIZE).Take(recorded.Length), recorded);
+
+                // A recording twelve hours later in the same minute gets a name of its own.
+                main.Get<datex_hdr>("DTXHeader").r_time += 12 * 3600;
+                Ui.Click(main.Form, "RecordDataButton_Click");
+                Ui.Click(main.Form, "RecordDataButton_Click");
+                Assert.True(File.Exists(Path.Combine(main.Folder, "FFT_70_700101_2200.dat")));
+                Assert.Equal(recorded, File.ReadAllBytes(Recording(main)));
             });
         }
 
@@ -325,17 +349,17 @@ namespace DALLEMEX.Tests
         }
 
         [Fact]
-        public void FftTechniqueChoosesTheWindowOfTheNextStart()
+        public void FftTechniqueChoosesTheWindow()
         {
             Ui.Run(() =>
             {
                 var main = new MainWindow();
+                main.OpenFile(DatFile.Write(main.Folder, "FFT_70_a.dat", 1, 0.1));
                 using (Ui.AnswerDialogs(d => Choose(d, "Hamming", DialogResult.OK)))
                     Ui.Click(main.Form, "SetFftTechniqueMenuItem_Click");
                 using (Ui.AnswerDialogs(d => Choose(d, "Hann", DialogResult.Cancel)))
                     Ui.Click(main.Form, "SetFftTechniqueMenuItem_Click");
                 Assert.Equal(4, DALLEMEXMainform.FFTMode);
-                main.OpenFile(DatFile.Write(main.Folder, "FFT_70_a.dat", 1, 0.1));
                 Assert.Equal(MathNet.Numerics.Window.Hamming(3000), Ui.Get<double[]>(typeof(DALLEMEXMainform), "FFTWindowFunction"));
             });
         }
@@ -369,7 +393,6 @@ namespace DALLEMEX.Tests
                 var main = new MainWindow();
                 main.OpenFile(DatFile.Write(main.Folder, "FFT_70_a.dat", 36, 0.1));
                 main.Play();
-                Environment.CurrentDirectory = main.Folder;
                 Ui.Click(main.Form, "G2MenuItem_Click");
                 Ui.Click(main.Form, "G3MenuItem_Click");
 
