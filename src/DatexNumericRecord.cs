@@ -24,10 +24,10 @@ internal class DatexNumericRecord
     {
         for (int index = 0; index < 5; ++index)
         {
-            byte[] dataArray1 = new byte[278];
+            byte[] subrecord = new byte[K.S5INTDATASIZE];
             // Subrecord i starts at byte 40 + i*278, for example 596 for i = 2.
-            Array.Copy((Array) dataArray, 40 + index * 278, (Array) dataArray1, 0, 278);
-            this.PHDBArray[index].GetDataFromByteArray(dataArray1);
+            Array.Copy(dataArray, 40 + index * K.S5INTDATASIZE, subrecord, 0, K.S5INTDATASIZE);
+            this.PHDBArray[index].GetDataFromByteArray(subrecord);
         }
     }
 }

@@ -25,5 +25,5 @@ internal class aa2_group : group_class
     /// <summary>
     /// Header plus 2 plus 16 bytes.
     /// </summary>
-    public new static int size = group_hdr.size + 2 + 16;
+    public static int size = group_hdr.size + 2 + 16;
 }

@@ -19,5 +19,5 @@ internal class bal_gas_group : group_class
     /// <summary>
     /// Header plus 4 bytes.
     /// </summary>
-    public new static int size = group_hdr.size + 4;
+    public static int size = group_hdr.size + 4;
 }

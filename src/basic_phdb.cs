@@ -54,47 +54,47 @@ internal class basic_phdb
         byte[] sourceArray = new byte[290];
         this.ecg.GetDataFromByteArray(dataArray);
         // The copy length comes from the input size, so the bytes past the input stay zero.
-        Array.Copy((Array) dataArray, ecg_group.size, (Array) sourceArray, 0, dataArray.Length - ecg_group.size);
+        Array.Copy(dataArray, ecg_group.size, sourceArray, 0, dataArray.Length - ecg_group.size);
         // Pressure channels 1 to 4 are consecutive, each p_group.size bytes long.
         for (int index = 0; index < 4; ++index)
         {
             this.p1234[index].GetDataFromByteArray(sourceArray);
-            Array.Copy((Array) sourceArray, p_group.size, (Array) sourceArray, 0, sourceArray.Length - p_group.size);
+            Array.Copy(sourceArray, p_group.size, sourceArray, 0, sourceArray.Length - p_group.size);
         }
         this.nibp.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, nibp_group.size, (Array) sourceArray, 0, sourceArray.Length - nibp_group.size);
+        Array.Copy(sourceArray, nibp_group.size, sourceArray, 0, sourceArray.Length - nibp_group.size);
         for (int index = 0; index < 4; ++index)
         {
             this.t[index].GetDataFromByteArray(sourceArray);
-            Array.Copy((Array) sourceArray, t_group.size, (Array) sourceArray, 0, sourceArray.Length - t_group.size);
+            Array.Copy(sourceArray, t_group.size, sourceArray, 0, sourceArray.Length - t_group.size);
         }
         this.SpO2.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, SpO2_p1_group.size, (Array) sourceArray, 0, sourceArray.Length - SpO2_p1_group.size);
+        Array.Copy(sourceArray, SpO2_p1_group.size, sourceArray, 0, sourceArray.Length - SpO2_p1_group.size);
         this.co2.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, co2_group.size, (Array) sourceArray, 0, sourceArray.Length - co2_group.size);
+        Array.Copy(sourceArray, co2_group.size, sourceArray, 0, sourceArray.Length - co2_group.size);
         this.o2.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, o2_group.size, (Array) sourceArray, 0, sourceArray.Length - o2_group.size);
+        Array.Copy(sourceArray, o2_group.size, sourceArray, 0, sourceArray.Length - o2_group.size);
         this.n2o.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, n2o_group.size, (Array) sourceArray, 0, sourceArray.Length - n2o_group.size);
+        Array.Copy(sourceArray, n2o_group.size, sourceArray, 0, sourceArray.Length - n2o_group.size);
         this.aa.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, aa_group.size, (Array) sourceArray, 0, sourceArray.Length - aa_group.size);
+        Array.Copy(sourceArray, aa_group.size, sourceArray, 0, sourceArray.Length - aa_group.size);
         this.flow_vol.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, flow_vol_group.size, (Array) sourceArray, 0, sourceArray.Length - flow_vol_group.size);
+        Array.Copy(sourceArray, flow_vol_group.size, sourceArray, 0, sourceArray.Length - flow_vol_group.size);
         this.co_wedge.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, co_wedge_group.size, (Array) sourceArray, 0, sourceArray.Length - co_wedge_group.size);
+        Array.Copy(sourceArray, co_wedge_group.size, sourceArray, 0, sourceArray.Length - co_wedge_group.size);
         this.nmt.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, nmt_group.size, (Array) sourceArray, 0, sourceArray.Length - nmt_group.size);
+        Array.Copy(sourceArray, nmt_group.size, sourceArray, 0, sourceArray.Length - nmt_group.size);
         this.ecg_extra.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, ecg_extra_group.size, (Array) sourceArray, 0, sourceArray.Length - ecg_extra_group.size);
+        Array.Copy(sourceArray, ecg_extra_group.size, sourceArray, 0, sourceArray.Length - ecg_extra_group.size);
         this.svo2.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, svo2_group.size, (Array) sourceArray, 0, sourceArray.Length - svo2_group.size);
+        Array.Copy(sourceArray, svo2_group.size, sourceArray, 0, sourceArray.Length - svo2_group.size);
         // The last two pressure channels come after svo2, not next to channels 1 to 4.
         for (int index = 0; index < 2; ++index)
         {
             this.p56[index].GetDataFromByteArray(sourceArray);
-            Array.Copy((Array) sourceArray, p_group.size, (Array) sourceArray, 0, sourceArray.Length - p_group.size);
+            Array.Copy(sourceArray, p_group.size, sourceArray, 0, sourceArray.Length - p_group.size);
         }
         // The two bytes left after p56 are kept as reserved.
-        Array.Copy((Array) sourceArray, 0, (Array) this.reserved, 0, 2);
+        Array.Copy(sourceArray, 0, this.reserved, 0, 2);
     }
 }

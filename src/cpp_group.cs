@@ -17,5 +17,5 @@ internal class cpp_group : group_class
     /// <summary>
     /// Header plus 2 bytes.
     /// </summary>
-    public new static int size = group_hdr.size + 2;
+    public static int size = group_hdr.size + 2;
 }

@@ -219,7 +219,7 @@ public class dri_wf_req
         req_type = BitConverter.ToInt16(dataArray, offset);
         res = BitConverter.ToInt16(dataArray, offset + 2);
         for (int i = 0; i < 8; i++)
-            type07[i] = (byte)dataArray[offset + i + 4];
+            type07[i] = dataArray[offset + i + 4];
         for (int i = 0; i < 10; i++)
             reserved[i] = BitConverter.ToInt16(dataArray, offset + 12 + i * 2);
     }

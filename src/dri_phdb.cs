@@ -21,7 +21,7 @@ internal class dri_phdb
         this.time = BitConverter.ToInt32(dataArray, 0);
         byte[] sourceArray = new byte[290];
         // Strips the 4-byte time so that the offsets below are relative to the data start.
-        Array.Copy((Array) dataArray, 4, (Array) sourceArray, 0, dataArray.Length - 4);
+        Array.Copy(dataArray, 4, sourceArray, 0, dataArray.Length - 4);
         this.basic.GetDataFromByteArray(sourceArray);
         this.ext1.GetDataFromByteArray(sourceArray);
         this.ext2.GetDataFromByteArray(sourceArray);

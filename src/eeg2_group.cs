@@ -50,5 +50,5 @@ public class eeg2_group : group_class
     /// Header plus ten bytes plus 16 reserved bytes; must match the read offsets or every later
     /// group in ext2 shifts.
     /// </summary>
-    public new static int size = group_hdr.size + 10 + 16;
+    public static int size = group_hdr.size + 10 + 16;
 }

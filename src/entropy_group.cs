@@ -31,5 +31,5 @@ public class entropy_group : group_class
     /// Header plus 6 bytes of indices plus 16 reserved bytes; the parent parser advances by this
     /// exact count.
     /// </summary>
-    public new static int size = group_hdr.size + 6 + 16;
+    public static int size = group_hdr.size + 6 + 16;
 }

@@ -29,20 +29,20 @@ public class ext2_phdb
         this.nmt2.GetDataFromByteArray(dataArray);
         // The copy length comes from the input, so tail bytes of a shorter input leave zeros in
         // the scratch buffer.
-        Array.Copy((Array) dataArray, nmt2_group.size, (Array) sourceArray, 0, dataArray.Length - nmt2_group.size);
+        Array.Copy(dataArray, nmt2_group.size, sourceArray, 0, dataArray.Length - nmt2_group.size);
         this.eeg.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, eeg_group.size, (Array) sourceArray, 0, sourceArray.Length - eeg_group.size);
+        Array.Copy(sourceArray, eeg_group.size, sourceArray, 0, sourceArray.Length - eeg_group.size);
         this.eeg_bis.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, eeg_bis_group.size, (Array) sourceArray, 0, sourceArray.Length - eeg_bis_group.size);
+        Array.Copy(sourceArray, eeg_bis_group.size, sourceArray, 0, sourceArray.Length - eeg_bis_group.size);
         this.ent.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, entropy_group.size, (Array) sourceArray, 0, sourceArray.Length - entropy_group.size);
+        Array.Copy(sourceArray, entropy_group.size, sourceArray, 0, sourceArray.Length - entropy_group.size);
         this.ent_rd.GetDataFromByteArray(sourceArray);
         // ent_rd has the same layout as ent, so the shift uses entropy_group.size again.
-        Array.Copy((Array) sourceArray, entropy_group.size, (Array) sourceArray, 0, sourceArray.Length - entropy_group.size);
+        Array.Copy(sourceArray, entropy_group.size, sourceArray, 0, sourceArray.Length - entropy_group.size);
         this.eeg2.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, eeg2_group.size, (Array) sourceArray, 0, sourceArray.Length - eeg2_group.size);
+        Array.Copy(sourceArray, eeg2_group.size, sourceArray, 0, sourceArray.Length - eeg2_group.size);
         this.spi.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, spi_group.size, (Array) sourceArray, 0, sourceArray.Length - spi_group.size);
+        Array.Copy(sourceArray, spi_group.size, sourceArray, 0, sourceArray.Length - spi_group.size);
         // Whatever remains after the groups; its first 41 bytes are kept as reserved.
         for (int index = 0; index < 41; ++index)
             this.reserved[index] = sourceArray[index];

@@ -32,22 +32,22 @@ public class ext3_phdb
         // Array.Copy throws.
         byte[] sourceArray = new byte[290];
         this.gasex.GetDataFromByteArray(dataArray);
-        Array.Copy((Array) dataArray, gasex_group.size, (Array) sourceArray, 0, dataArray.Length - gasex_group.size);
+        Array.Copy(dataArray, gasex_group.size, sourceArray, 0, dataArray.Length - gasex_group.size);
         this.flow_vol2.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, flow_vol_group2.size, (Array) sourceArray, 0, sourceArray.Length - flow_vol_group2.size);
+        Array.Copy(sourceArray, flow_vol_group2.size, sourceArray, 0, sourceArray.Length - flow_vol_group2.size);
         this.bal.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, bal_gas_group.size, (Array) sourceArray, 0, sourceArray.Length - bal_gas_group.size);
+        Array.Copy(sourceArray, bal_gas_group.size, sourceArray, 0, sourceArray.Length - bal_gas_group.size);
         this.tono.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, tono_group.size, (Array) sourceArray, 0, sourceArray.Length - tono_group.size);
+        Array.Copy(sourceArray, tono_group.size, sourceArray, 0, sourceArray.Length - tono_group.size);
         this.aa2.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, aa2_group.size, (Array) sourceArray, 0, sourceArray.Length - aa2_group.size);
+        Array.Copy(sourceArray, aa2_group.size, sourceArray, 0, sourceArray.Length - aa2_group.size);
         this.delp.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, delp_group.size, (Array) sourceArray, 0, sourceArray.Length - delp_group.size);
+        Array.Copy(sourceArray, delp_group.size, sourceArray, 0, sourceArray.Length - delp_group.size);
         this.cpp.GetDataFromByteArray(sourceArray);
-        Array.Copy((Array) sourceArray, cpp_group.size, (Array) sourceArray, 0, sourceArray.Length - cpp_group.size);
+        Array.Copy(sourceArray, cpp_group.size, sourceArray, 0, sourceArray.Length - cpp_group.size);
         this.cpp2.GetDataFromByteArray(sourceArray);
         // cpp2 shares cpp's layout, so the second shift also uses cpp_group.size.
-        Array.Copy((Array) sourceArray, cpp_group.size, (Array) sourceArray, 0, sourceArray.Length - cpp_group.size);
+        Array.Copy(sourceArray, cpp_group.size, sourceArray, 0, sourceArray.Length - cpp_group.size);
         // The 154 bytes left after the last group are kept as reserved.
         for (int index = 0; index < 154; ++index)
             this.reserved[index] = sourceArray[index];

@@ -53,5 +53,5 @@ internal class flow_vol_group2 : group_class
     /// <summary>
     /// Header plus 26 bytes of values plus 14 reserved bytes (7 shorts).
     /// </summary>
-    public new static int size = group_hdr.size + 26 + 14;
+    public static int size = group_hdr.size + 26 + 14;
 }

@@ -23,5 +23,5 @@ public class gasex_group : group_class
     /// <summary>
     /// Header plus 4 shorts (8 bytes).
     /// </summary>
-    public new static int size = group_hdr.size + 8;
+    public static int size = group_hdr.size + 8;
 }

@@ -25,5 +25,5 @@ public class spi_group : group_class
     /// <summary>
     /// Header plus 2 value bytes plus 8 reserved bytes.
     /// </summary>
-    public new static int size = group_hdr.size + 2 + 8;
+    public static int size = group_hdr.size + 2 + 8;
 }

@@ -34,5 +34,5 @@ internal class tono_group : group_class
     /// <summary>
     /// Header plus 16 bytes (8 shorts).
     /// </summary>
-    public new static int size = group_hdr.size + 16;
+    public static int size = group_hdr.size + 16;
 }
