@@ -24,9 +24,9 @@ namespace DALLEMEX
 
         public static int DisplayedWaveForm = 1;
         public static int SampleVtType = 1; // 0 - sequential method, 1 - per breath method
-        public static byte WaveType1 = 0x25;
-        public static byte WaveType2 = 0x04;
-        public static byte WaveType3 = 0x09;
+        public static byte WaveType1 = K.DRI_WF_INVP8;
+        public static byte WaveType2 = K.DRI_WF_INVP1;
+        public static byte WaveType3 = K.DRI_WF_CO2;
 
         private const int SIGNALFREQUENCY = 100;
         private const int FFT_EVAL_FREQ = 1;
@@ -186,15 +186,15 @@ namespace DALLEMEX
         private void InitializeG3Options()
         {
 
-            G3Options.Add(0, "SPeR vs Vt/Kg");
-            G3Options.Add(1, "SPeR vs Time");
-            G3Options.Add(2, "SPeR vs CVP");
-            G3Options.Add(3, "SPeR vs Vt");
-            G3Options.Add(4, "Beta vs MAP");
-            G3Options.Add(5, "MAP vs SPeR");
-            G3Options.Add(6, "PSP vs SPeR");
-            G3Options.Add(7, "SPeR vs PPV");
-            G3Options.Add(8, "PPV vs Time");
+            G3Options.Add(K.SPRvsVTKG, "SPeR vs Vt/Kg");
+            G3Options.Add(K.SPRvsTIME, "SPeR vs Time");
+            G3Options.Add(K.SPRvsCVP, "SPeR vs CVP");
+            G3Options.Add(K.SPRvsVT, "SPeR vs Vt");
+            G3Options.Add(K.BetaVsMAP, "Beta vs MAP");
+            G3Options.Add(K.MAPvsSPR, "MAP vs SPeR");
+            G3Options.Add(K.PSPvsSPR, "PSP vs SPeR");
+            G3Options.Add(K.SPRvsPPV, "SPeR vs PPV");
+            G3Options.Add(K.PPVvsTIME, "PPV vs Time");
         }
         private void InitializeFFTOptions()
         {
@@ -470,39 +470,39 @@ namespace DALLEMEX
 
                 switch (G3PlotMode)
                 {
-                    case 0:
+                    case K.SPRvsVTKG:
                         AbscissaScaleFactor = (SampleVtType == 1)? CurrentInspVolume * 0.1 / BodyWeight: CVSDataItem.AvVT; // gain = 10
                         OrdinateScaleFactor = CVSDataItem.SPeR;
                         break;
-                    case 1:
+                    case K.SPRvsTIME:
                         AbscissaScaleFactor = CurrentTimeSlot++;
                         OrdinateScaleFactor = CVSDataItem.SPeR;
                         break;
-                    case 2:
+                    case K.SPRvsCVP:
                         AbscissaScaleFactor = CurrentMeanCVP * VARIABLESCALEFACTOR;
                         OrdinateScaleFactor = CVSDataItem.SPeR;
                         break;
-                    case 3:
+                    case K.SPRvsVT:
                         AbscissaScaleFactor = CurrentInspVolume * 0.1; // gain = 10
                         OrdinateScaleFactor = CVSDataItem.SPeR;
                         break;
-                    case 4:
+                    case K.BetaVsMAP:
                         AbscissaScaleFactor = Slope(CVSDataItem.SPeR, CVSDataItem.AvVT);
                         OrdinateScaleFactor = CVSDataItem.MAP;
                         break;
-                    case 5:
+                    case K.MAPvsSPR:
                         AbscissaScaleFactor = CVSDataItem.SPeR;
                         OrdinateScaleFactor = CVSDataItem.MAP;
                         break;
-                    case 6:
+                    case K.PSPvsSPR:
                         AbscissaScaleFactor = CVSDataItem.SPeR;
                         OrdinateScaleFactor = CVSDataItem.PSP;
                         break;
-                    case 7:
+                    case K.SPRvsPPV:
                         AbscissaScaleFactor = CVSDataItem.PPV;
                         OrdinateScaleFactor = CVSDataItem.SPeR;
                         break;
-                    case 8:
+                    case K.PPVvsTIME:
                         AbscissaScaleFactor = CurrentTimeSlot++;
                         OrdinateScaleFactor = CVSDataItem.PPV;
                         break;
@@ -597,12 +597,12 @@ namespace DALLEMEX
 
             switch (DTXHeader.r_maintype)
             {
-                case 0:
+                case K.DRI_MT_PHDB:
                     DTXNumericRecord.hdr = DTXHeader;
                     DTXNumericRecord.GetDataFromByteArray(DataArray);
                     GetIntervalPhysioData();
                     break;
-                case 1:
+                case K.DRI_MT_WAVE:
                     SetLabelText(TimeLabel, string.Format("{0:hh:mm:ss}", AS3TimeToDateTime(DTXHeader.r_time)));
                     int BaseOffset = 40 + DTXHeader.sr_desc[DisplayedWaveForm].sr_offset + 6;  
                     int CountOffset = 40 + DTXHeader.sr_desc[DisplayedWaveForm].sr_offset;
@@ -643,14 +643,14 @@ namespace DALLEMEX
         {
             if (DataFileReader.BaseStream.Length > DataFileReader.BaseStream.Position)
             {
-                DataArray = DataFileReader.ReadBytes(1490);
+                DataArray = DataFileReader.ReadBytes(K.S5RECORDSIZE);
                 DTXHeader.GetDataFromByteArray(DataArray);
                 switch (DTXHeader.r_maintype)
                 {
                     
-                    case 0: ProcessDataArray(); GetNextDORecord(); break;
+                    case K.DRI_MT_PHDB: ProcessDataArray(); GetNextDORecord(); break;
 
-                    case 1: ProcessDataArray(); break;                    
+                    case K.DRI_MT_WAVE: ProcessDataArray(); break;                    
                 }
             }
             else
@@ -760,12 +760,12 @@ namespace DALLEMEX
         {
             datex_hdr DTXReqHeader = new datex_hdr();
             dri_phdb_req DTXNumericRequest = new dri_phdb_req();
-            DTXReqHeader.r_maintype = 0;
+            DTXReqHeader.r_maintype = K.DRI_MT_PHDB;
             DTXReqHeader.r_len = 49;
             DTXReqHeader.sr_desc[0].sr_offset = 0;
             DTXReqHeader.sr_desc[0].sr_type = 0;
             DTXReqHeader.sr_desc[1].sr_type = 255;
-            DTXNumericRequest.phdb_rcrd_type = 1;
+            DTXNumericRequest.phdb_rcrd_type = K.DRI_PH_DISPL;
             DTXNumericRequest.tx_ival = StartStop;
             DTXNumericRequest.phdb_class_bf = 0x0C;
             DTXNumericRequest.reserved = 0;
@@ -811,7 +811,7 @@ namespace DALLEMEX
         {
             datex_hdr DTXReqHeader = new datex_hdr();
             dri_wf_req DTXWaveRequest = new dri_wf_req();
-            DTXReqHeader.r_maintype = 1;
+            DTXReqHeader.r_maintype = K.DRI_MT_WAVE;
             DTXReqHeader.r_len = 72;
             DTXReqHeader.sr_desc[0].sr_offset = 0;
             DTXReqHeader.sr_desc[0].sr_type = 0;
@@ -872,7 +872,7 @@ namespace DALLEMEX
 
         private void PopulateDataArray()
         {
-            DataArray = new byte[1490];
+            DataArray = new byte[K.S5RECORDSIZE];
             int j = 0;
             for (int i = 0; i < RawBufferIndex - 2 && j < DataArray.Length; i++)
             {
@@ -949,9 +949,9 @@ namespace DALLEMEX
         {
             try
             {
-                CreateNumericDataRequest(0);
+                CreateNumericDataRequest(K.NF_REQ_CONT_STOP);
                 ComPort.Write(NumericDataRequest, 0, NumericDataRequest.Length);
-                CreateWaveDataRequest(WaveType1, WaveType2, WaveType3, 1);
+                CreateWaveDataRequest(WaveType1, WaveType2, WaveType3, K.WF_REQ_CONT_STOP);
                 ComPort.Write(WaveDataRequest, 0, WaveDataRequest.Length);
                 ComPort.Close();
             }
@@ -1082,9 +1082,9 @@ namespace DALLEMEX
                 {
                     try
                     {
-                        CreateNumericDataRequest(0);
+                        CreateNumericDataRequest(K.NF_REQ_CONT_STOP);
                         ComPort.Write(NumericDataRequest, 0, NumericDataRequest.Length);
-                        CreateWaveDataRequest(WaveType1, WaveType2, WaveType3, 1);
+                        CreateWaveDataRequest(WaveType1, WaveType2, WaveType3, K.WF_REQ_CONT_STOP);
                         ComPort.Write(WaveDataRequest, 0, WaveDataRequest.Length);
                         ComPort.Close();
                     }
@@ -1109,9 +1109,9 @@ namespace DALLEMEX
                         ComPort.Open();
                         ComPort.DiscardInBuffer();
                         ComPort.DiscardOutBuffer();
-                        CreateNumericDataRequest(5);
+                        CreateNumericDataRequest(K.NF_REQ_CONT_START);
                         ComPort.Write(NumericDataRequest, 0, NumericDataRequest.Length);
-                        CreateWaveDataRequest(WaveType1, WaveType2, WaveType3, 0);
+                        CreateWaveDataRequest(WaveType1, WaveType2, WaveType3, K.WF_REQ_CONT_START);
                         ComPort.Write(WaveDataRequest, 0, WaveDataRequest.Length);
                         PlotTimer.Start();
                     }
@@ -1226,39 +1226,39 @@ namespace DALLEMEX
             SetLabelText(G3ModeLabel, "G3: " + G3Options[G3PlotMode]);
             switch (G3PlotMode)
             {
-                case 0:
+                case K.SPRvsVTKG:
                     RegressionButton.Visible = true;
                     StarlingGraph.Axes.Left.Maximum = 30;
                     StarlingGraph.Axes.Bottom.Maximum = 10;
                     break;
-                case 1:
-                case 8:
+                case K.SPRvsTIME:
+                case K.PPVvsTIME:
                     RegressionButton.Visible = false;
                     StarlingGraph.Axes.Left.Maximum = 30;
                     StarlingGraph.Axes.Bottom.Maximum = 300;
                     break;
-                case 2:
+                case K.SPRvsCVP:
                     RegressionButton.Visible = false;
                     StarlingGraph.Axes.Left.Maximum = 30;
                     StarlingGraph.Axes.Bottom.Maximum = 20;
                     break;
-                case 3:
+                case K.SPRvsVT:
                     RegressionButton.Visible = true;
                     StarlingGraph.Axes.Left.Maximum = 30;
                     StarlingGraph.Axes.Bottom.Maximum = 1000;
                     break;
-                case 4:
+                case K.BetaVsMAP:
                     RegressionButton.Visible = true;
                     StarlingGraph.Axes.Left.Maximum = 100;
                     StarlingGraph.Axes.Bottom.Maximum = 4;
                     break;
-                case 5:
-                case 6:
+                case K.MAPvsSPR:
+                case K.PSPvsSPR:
                     RegressionButton.Visible = true;
                     StarlingGraph.Axes.Left.Maximum = 100;
                     StarlingGraph.Axes.Bottom.Maximum = 30;
                     break;
-                case 7:
+                case K.SPRvsPPV:
                     RegressionButton.Visible = true;
                     StarlingGraph.Axes.Left.Maximum = 30;
                     StarlingGraph.Axes.Bottom.Maximum = 30;
