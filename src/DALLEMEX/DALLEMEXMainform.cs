@@ -360,7 +360,7 @@ namespace DALLEMEX
             CentreBinAroundPeakValue(FFTMagnitudeArray, ref PulseRangeFreqMin, ref PulseRangeFreqMax, FFTCardPeak);
             if (CurrentRespiratoryRate > 0)
             {
-                double RespHz = (double)CurrentRespiratoryRate / (double)60;
+                double RespHz = (double)CurrentRespiratoryRate / 60;
                 RespRangeFreqMin = Convert.ToInt32((FFT_SAMPLE_SIZE / SIGNALFREQUENCY) * (RespHz - 0.1));
                 RespRangeFreqMax = Convert.ToInt32((FFT_SAMPLE_SIZE / SIGNALFREQUENCY) * (RespHz + 0.1));
                 RespRangeFreqMin = (RespRangeFreqMin < FFT_HIGHPASSFILTER) ? FFT_HIGHPASSFILTER : RespRangeFreqMin;
@@ -438,27 +438,27 @@ namespace DALLEMEX
                 double OrdinateScaleFactor = 0;
 
                 //Record data to log file
-                CSVData CVSDataItem = new CSVData();
-                CVSDataItem.G3Time = DTXHeader.r_time;
-                CVSDataItem.PSP = CurrentPSP * VARIABLESCALEFACTOR;
-                CVSDataItem.MAP = CurrentMAP * VARIABLESCALEFACTOR;
-                CVSDataItem.PEEP = CurrentPEEP * VARIABLESCALEFACTOR;
-                CVSDataItem.MCVP = CurrentMeanCVP * VARIABLESCALEFACTOR;
-                CVSDataItem.ETCO2 = CurrentETCO2 * ETCO2SCALEFACTOR;
-                CVSDataItem.SPeR = 100.0 * FFTRespPeak / FFTCardPeak;
-                CVSDataItem.PPV = CurrentPPV * VARIABLESCALEFACTOR;
+                CSVData CSVDataItem = new CSVData();
+                CSVDataItem.G3Time = DTXHeader.r_time;
+                CSVDataItem.PSP = CurrentPSP * VARIABLESCALEFACTOR;
+                CSVDataItem.MAP = CurrentMAP * VARIABLESCALEFACTOR;
+                CSVDataItem.PEEP = CurrentPEEP * VARIABLESCALEFACTOR;
+                CSVDataItem.MCVP = CurrentMeanCVP * VARIABLESCALEFACTOR;
+                CSVDataItem.ETCO2 = CurrentETCO2 * ETCO2SCALEFACTOR;
+                CSVDataItem.SPeR = 100.0 * FFTRespPeak / FFTCardPeak;
+                CSVDataItem.PPV = CurrentPPV * VARIABLESCALEFACTOR;
 
                 // show SPeR & beta in GUI
 
-                SetLabelText(SPeRLabel, string.Format("{0:0.0}%", CVSDataItem.SPeR));
+                SetLabelText(SPeRLabel, string.Format("{0:0.0}%", CSVDataItem.SPeR));
 
                 double AvVT = VT_Data.Average(s => s * 0.1); //  gain = 10 
-                CVSDataItem.AvVT = AvVT / BodyWeight;
-                double BetaVal = CVSDataItem.SPeR / CVSDataItem.AvVT;
+                CSVDataItem.AvVT = AvVT / BodyWeight;
+                double BetaVal = CSVDataItem.SPeR / CSVDataItem.AvVT;
                 string BetaStringVal = (BetaVal > 0) ? string.Format("{0:0.00}", BetaVal) : "";
                 SetLabelText(BetaLabel, BetaStringVal);
                 
-                SetLabelText(MAPLabel, "MAP: " + string.Format("{0:0.0}", CVSDataItem.MAP));
+                SetLabelText(MAPLabel, "MAP: " + string.Format("{0:0.0}", CSVDataItem.MAP));
 
 
                 // show index and FFT number in GUI
@@ -471,46 +471,46 @@ namespace DALLEMEX
                 switch (G3PlotMode)
                 {
                     case K.SPRvsVTKG:
-                        AbscissaScaleFactor = (SampleVtType == 1)? CurrentInspVolume * 0.1 / BodyWeight: CVSDataItem.AvVT; // gain = 10
-                        OrdinateScaleFactor = CVSDataItem.SPeR;
+                        AbscissaScaleFactor = (SampleVtType == 1)? CurrentInspVolume * 0.1 / BodyWeight: CSVDataItem.AvVT; // gain = 10
+                        OrdinateScaleFactor = CSVDataItem.SPeR;
                         break;
                     case K.SPRvsTIME:
                         AbscissaScaleFactor = CurrentTimeSlot++;
-                        OrdinateScaleFactor = CVSDataItem.SPeR;
+                        OrdinateScaleFactor = CSVDataItem.SPeR;
                         break;
                     case K.SPRvsCVP:
                         AbscissaScaleFactor = CurrentMeanCVP * VARIABLESCALEFACTOR;
-                        OrdinateScaleFactor = CVSDataItem.SPeR;
+                        OrdinateScaleFactor = CSVDataItem.SPeR;
                         break;
                     case K.SPRvsVT:
                         AbscissaScaleFactor = CurrentInspVolume * 0.1; // gain = 10
-                        OrdinateScaleFactor = CVSDataItem.SPeR;
+                        OrdinateScaleFactor = CSVDataItem.SPeR;
                         break;
                     case K.BetaVsMAP:
-                        AbscissaScaleFactor = Slope(CVSDataItem.SPeR, CVSDataItem.AvVT);
-                        OrdinateScaleFactor = CVSDataItem.MAP;
+                        AbscissaScaleFactor = Slope(CSVDataItem.SPeR, CSVDataItem.AvVT);
+                        OrdinateScaleFactor = CSVDataItem.MAP;
                         break;
                     case K.MAPvsSPR:
-                        AbscissaScaleFactor = CVSDataItem.SPeR;
-                        OrdinateScaleFactor = CVSDataItem.MAP;
+                        AbscissaScaleFactor = CSVDataItem.SPeR;
+                        OrdinateScaleFactor = CSVDataItem.MAP;
                         break;
                     case K.PSPvsSPR:
-                        AbscissaScaleFactor = CVSDataItem.SPeR;
-                        OrdinateScaleFactor = CVSDataItem.PSP;
+                        AbscissaScaleFactor = CSVDataItem.SPeR;
+                        OrdinateScaleFactor = CSVDataItem.PSP;
                         break;
                     case K.SPRvsPPV:
-                        AbscissaScaleFactor = CVSDataItem.PPV;
-                        OrdinateScaleFactor = CVSDataItem.SPeR;
+                        AbscissaScaleFactor = CSVDataItem.PPV;
+                        OrdinateScaleFactor = CSVDataItem.SPeR;
                         break;
                     case K.PPVvsTIME:
                         AbscissaScaleFactor = CurrentTimeSlot++;
-                        OrdinateScaleFactor = CVSDataItem.PPV;
+                        OrdinateScaleFactor = CSVDataItem.PPV;
                         break;
 
                 }
-                CVSDataItem.G3X = AbscissaScaleFactor;
-                CVSDataItem.G3Y = OrdinateScaleFactor;
-                CSV_Data.Add(CVSDataItem);
+                CSVDataItem.G3X = AbscissaScaleFactor;
+                CSVDataItem.G3Y = OrdinateScaleFactor;
+                CSV_Data.Add(CSVDataItem);
                 G3Points.Add(AbscissaScaleFactor, OrdinateScaleFactor);
             }
             else
@@ -546,9 +546,7 @@ namespace DALLEMEX
             //Apply window function and copy to FFT array
             for (int i = 0; i < input.Length; i++)
             {
-                double ApplyWindow = FFTInputArray[i] * FFTWindowFunction[i];
-                Complex mod = new Complex(ApplyWindow, 0);
-                input[i] = mod;
+                input[i] = new Complex(FFTInputArray[i] * FFTWindowFunction[i], 0);
             }
 
             Fourier.Forward(input);
@@ -610,13 +608,13 @@ namespace DALLEMEX
                     {
                         break;
                     }
-                    int OccurencesOfFlow = BaseOffset + ((System.BitConverter.ToInt16(DataArray, CountOffset)) * 2); 
-                    OccurencesOfFlow = Math.Min(OccurencesOfFlow, DataArray.Length - 1);
-                    for (int i = BaseOffset; i < OccurencesOfFlow; i += 2)
+                    int EndOffset = BaseOffset + ((System.BitConverter.ToInt16(DataArray, CountOffset)) * 2); 
+                    EndOffset = Math.Min(EndOffset, DataArray.Length - 1);
+                    for (int i = BaseOffset; i < EndOffset; i += 2)
                     {
                         Pressure_Data.Enqueue(System.BitConverter.ToInt16(DataArray, i));
                     }
-                    for (int i = BaseOffset; i < OccurencesOfFlow; i += 2)
+                    for (int i = BaseOffset; i < EndOffset; i += 2)
                     {
                         FFT_Pressure_Data.Enqueue(System.BitConverter.ToInt16(DataArray, i));
                     }
@@ -769,11 +767,11 @@ namespace DALLEMEX
             DTXNumericRequest.tx_ival = StartStop;
             DTXNumericRequest.phdb_class_bf = 0x0C;
             DTXNumericRequest.reserved = 0;
-            byte[] temp1 = DTXReqHeader.GetByteArrayFromData();
-            byte[] temp2 = DTXNumericRequest.GetByteArrayFromData();
+            byte[] HeaderBytes = DTXReqHeader.GetByteArrayFromData();
+            byte[] RequestBytes = DTXNumericRequest.GetByteArrayFromData();
             byte[] InputDataArray = new byte[60];
-            System.Buffer.BlockCopy(temp1, 0, InputDataArray, 0, temp1.Length);
-            System.Buffer.BlockCopy(temp2, 0, InputDataArray, temp1.Length, temp2.Length);
+            System.Buffer.BlockCopy(HeaderBytes, 0, InputDataArray, 0, HeaderBytes.Length);
+            System.Buffer.BlockCopy(RequestBytes, 0, InputDataArray, HeaderBytes.Length, RequestBytes.Length);
 
             NumericDataRequest[0] = 126;
             int OutputIndex = 1;
@@ -823,11 +821,11 @@ namespace DALLEMEX
             DTXWaveRequest.type07[2] = W3;
             DTXWaveRequest.type07[3] = 255;
 
-            byte[] temp1 = DTXReqHeader.GetByteArrayFromData();
-            byte[] temp2 = DTXWaveRequest.GetByteArrayFromData();
+            byte[] HeaderBytes = DTXReqHeader.GetByteArrayFromData();
+            byte[] RequestBytes = DTXWaveRequest.GetByteArrayFromData();
             byte[] InputDataArray = new byte[80];
-            System.Buffer.BlockCopy(temp1, 0, InputDataArray, 0, temp1.Length);
-            System.Buffer.BlockCopy(temp2, 0, InputDataArray, temp1.Length, temp2.Length);
+            System.Buffer.BlockCopy(HeaderBytes, 0, InputDataArray, 0, HeaderBytes.Length);
+            System.Buffer.BlockCopy(RequestBytes, 0, InputDataArray, HeaderBytes.Length, RequestBytes.Length);
 
             WaveDataRequest[0] = 126;
             int OutputIndex = 1;
@@ -1300,7 +1298,7 @@ namespace DALLEMEX
                     writer.WriteLine(Headings);
                     for (int j = 0; j < G3Points.XValues.Count; j++)
                     {
-                        string DataLine = string.Format("{0:hh:mm:ss}", AS3TimeToDateTime((int)CSV_Data[j].G3Time)) + "," + string.Format("{0:0.00}", CSV_Data[j].MAP) + "," + string.Format("{0:0.00}", CSV_Data[j].MCVP) + "," + string.Format("{0:0.00}", CSV_Data[j].ETCO2) + "," + CSV_Data[j].G3X.ToString() + "," + CSV_Data[j].G3Y.ToString();
+                        string DataLine = string.Format("{0:hh:mm:ss}", AS3TimeToDateTime(CSV_Data[j].G3Time)) + "," + string.Format("{0:0.00}", CSV_Data[j].MAP) + "," + string.Format("{0:0.00}", CSV_Data[j].MCVP) + "," + string.Format("{0:0.00}", CSV_Data[j].ETCO2) + "," + CSV_Data[j].G3X.ToString() + "," + CSV_Data[j].G3Y.ToString();
                         writer.WriteLine(DataLine);
                     }
                     writer.Close();
@@ -1361,8 +1359,8 @@ namespace DALLEMEX
 
         private void AboutMenuItem_Click(object sender, EventArgs e)
         {
-            DALLEMEX.Forms.AboutBox aboutBox1 = new DALLEMEX.Forms.AboutBox();
-            aboutBox1.ShowDialog();
+            DALLEMEX.Forms.AboutBox aboutBox = new DALLEMEX.Forms.AboutBox();
+            aboutBox.ShowDialog();
         }
 
         #region Designer
