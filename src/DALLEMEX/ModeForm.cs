@@ -28,7 +28,7 @@ namespace DALLEMEX
         private Label SSLabel;
         private Label PortLabel;
         private Label RangeLabel;
-        private Label label1;
+        private Label WeightLabel;
         private Button WeightUpButton;
         private Label BodyWeightLabel;
         private Button WeightDownButton;
@@ -90,7 +90,7 @@ namespace DALLEMEX
             this.SSLabel = new System.Windows.Forms.Label();
             this.PortLabel = new System.Windows.Forms.Label();
             this.RangeLabel = new System.Windows.Forms.Label();
-            this.label1 = new System.Windows.Forms.Label();
+            this.WeightLabel = new System.Windows.Forms.Label();
             this.WeightUpButton = new System.Windows.Forms.Button();
             this.BodyWeightLabel = new System.Windows.Forms.Label();
             this.WeightDownButton = new System.Windows.Forms.Button();
@@ -271,18 +271,18 @@ namespace DALLEMEX
             this.RangeLabel.TabIndex = 30;
             this.RangeLabel.Text = "Range:";
             this.RangeLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            // label1
-            this.label1.AutoSize = true;
-            this.label1.BackColor = System.Drawing.Color.Black;
-            this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label1.ForeColor = System.Drawing.Color.White;
-            this.label1.Location = new System.Drawing.Point(206, 305);
-            this.label1.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(112, 32);
-            this.label1.TabIndex = 34;
-            this.label1.Text = "Weight:";
-            this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // WeightLabel
+            this.WeightLabel.AutoSize = true;
+            this.WeightLabel.BackColor = System.Drawing.Color.Black;
+            this.WeightLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.WeightLabel.ForeColor = System.Drawing.Color.White;
+            this.WeightLabel.Location = new System.Drawing.Point(206, 305);
+            this.WeightLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.WeightLabel.Name = "WeightLabel";
+            this.WeightLabel.Size = new System.Drawing.Size(112, 32);
+            this.WeightLabel.TabIndex = 34;
+            this.WeightLabel.Text = "Weight:";
+            this.WeightLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // WeightUpButton
             this.WeightUpButton.Cursor = System.Windows.Forms.Cursors.Default;
             this.WeightUpButton.FlatAppearance.BorderSize = 0;
@@ -445,7 +445,7 @@ namespace DALLEMEX
             this.Controls.Add(this.VtGroupBox);
             this.Controls.Add(this.SourceGroupBox);
             this.Controls.Add(this.ModeGroupBox);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.WeightLabel);
             this.Controls.Add(this.WeightUpButton);
             this.Controls.Add(this.BodyWeightLabel);
             this.Controls.Add(this.WeightDownButton);
