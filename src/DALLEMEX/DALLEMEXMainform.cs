@@ -153,7 +153,6 @@ namespace DALLEMEX
             FFTMode = DALLEMEX.Properties.Settings.Default.FFTMode;
             G3PlotMode = DALLEMEX.Properties.Settings.Default.G3PlotMode;
             FFT_SAMPLE_SIZE = DALLEMEX.Properties.Settings.Default.SampleSize;
-            FFT_HIGHPASSFILTER = (int)(FFT_SAMPLE_SIZE * 0.001) + 1;
             Version = DALLEMEX.Properties.Settings.Default.Version;
             SampleVtType = DALLEMEX.Properties.Settings.Default.SampleVtType;
             DisplayedWaveForm = DALLEMEX.Properties.Settings.Default.DisplayedWaveForm;
